@@ -1,0 +1,11 @@
+using UnityEngine;
+using System;
+
+/// <summary>
+/// Empty serializable class.
+/// </summary>
+[Serializable]
+public class Behave
+{
+
+}
