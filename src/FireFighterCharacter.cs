@@ -217,8 +217,7 @@ public class FireFighterCharacter : MonoBehaviour
         ui_manager.InventoryObjects[1].transform.GetChild(0).gameObject.SetActive(true);
         ui_manager.InventoryObjects[2].transform.GetChild(0).gameObject.SetActive(false);
         ui_manager.InventoryObjects[0].transform.GetChild(0).gameObject.SetActive(false);
-        // This sets the axe flag too, not an extinguisher flag.
-        UIManager.isAxeCollected = true;
+        UIManager.isFireExtingusherCollected = true;
 
     }
 

@@ -49,9 +49,8 @@ public class Level : MonoBehaviour
         {
             if (targetToFollow.Count != 0)
             {
-                // The offset runs from the target to the arrow, so the arrow faces away from the
-                // target; the arrow model must account for this.
-                Vector3 m_relativePos = ArrowPointer.transform.position - targetToFollow[0].transform.position;
+                // The offset runs from the arrow to the target, so the arrow faces the target.
+                Vector3 m_relativePos = targetToFollow[0].transform.position - ArrowPointer.transform.position;
                 m_relativePos.y = 0;
                 Quaternion m_lookRot = Quaternion.LookRotation(m_relativePos); //get Rotation
 

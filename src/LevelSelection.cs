@@ -82,16 +82,15 @@ public class LevelSelection : MonoBehaviour
     }
 
     /// <summary>
-    /// Saves stars only when this run beat the stored count, and clamps the total to 3. Example: 2
-    /// stored, LevelStar 3, newVal 2 gives 4, which is saved as 3.
+    /// Saves the run's stars only when they beat the stored count, clamped to 3. Example: 1 stored,
+    /// LevelStar 2, newVal 2 is saved as 2.
     /// </summary>
     public static void SetTotalStarsInEachLevel(int newVal)
     {
         if (UIController.LevelStar > GetTotalStarsInEachLevel(UIController.SelectedLevel))
         {
             int val = 0;
-            val = GetTotalStarsInEachLevel(UIController.SelectedLevel);
-            val = val + newVal;
+            val = newVal;
             if(val > 3)
             {
                 val = 3;

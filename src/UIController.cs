@@ -210,8 +210,19 @@ public class UIController : MonoBehaviour
    
     public void PlayTweenAnim(int animMode)
     {
-       
-
+        // 1 slides the mission mode buttons forward; any other value plays them back.
+        for (int i = 0; i < missionModeAnim.Length; i++)
+        {
+            missionModeAnim[i].enabled = true;
+            if (animMode == 1)
+            {
+                missionModeAnim[i].PlayForward();
+            }
+            else
+            {
+                missionModeAnim[i].PlayReverse();
+            }
+        }
     }
 
 

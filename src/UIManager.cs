@@ -77,11 +77,12 @@ public class UIManager : MonoBehaviour {
             soundController.IngameMusicPlay();
         }
         
-        // Only ever clears the flag. GameOver stores 0 as well, so the pref cannot turn it back
-        // on.
+        // GameOver stores 1, so a death stays counted through Replay; the main menu stores 0 to
+        // clear it.
         if (PlayerPrefs.GetInt("isPlayerDieOnce") == 0)
         { isPlayerDieOnce = false; }
         isStarCollect = false;
+        UIController.LevelStar = 1;
         RingCrossingCounter = 0;
         if (AdsManager.Instance)
         {
@@ -254,7 +255,8 @@ public class UIManager : MonoBehaviour {
         {
             soundController.GameOverSound();
         }
-        PlayerPrefs.SetInt("isPlayerDieOnce", 0);
+        // Kept through Replay so the no-death star is withheld; the main menu clears it.
+        PlayerPrefs.SetInt("isPlayerDieOnce", 1);
         isPlayerDieOnce = true;
     }
     public void LevelComplete()
