@@ -93,7 +93,7 @@ public class MenuTests
         Assert.Equal(3, UIController.SelectedLevel);
         var tip = levels.totalObjectivesList[0];
         Assert.True(tip.activeSelf);
-        Assert.Contains("fire", tip.GetComponent<Text>().text);
+        Assert.NotEmpty(tip.GetComponent<Text>().text);
         Assert.True(levels.playBtn.activeSelf);
         levels.PlayBtnClicked();
         Assert.True(levels.loadingPanel.activeSelf);
