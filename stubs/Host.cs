@@ -145,14 +145,18 @@ namespace EngineHost
             }
         }
 
+        /// <summary>Turning an object off also stops its coroutines; disabling a component does not.</summary>
         static void Disable(Component c)
         {
-            if (c is Behaviour b && b.live)
-            {
-                b.live = false;
-                Call(b, "OnDisable");
-            }
+            if (c is Behaviour b) TurnOff(b);
             routines.RemoveAll(r => r.owner == c);
+        }
+
+        static void TurnOff(Behaviour b)
+        {
+            if (!b.live) return;
+            b.live = false;
+            Call(b, "OnDisable");
         }
 
         static void Walk(GameObject g, Action<Component> act)
@@ -173,11 +177,7 @@ namespace EngineHost
         {
             if (building || b.gone || !b.gameObject.activeInHierarchy) return;
             if (b.isEnabled) Enable(b);
-            else if (b.live)
-            {
-                b.live = false;
-                Call(b, "OnDisable");
-            }
+            else TurnOff(b);
         }
 
         /// <summary>Finds a method by name on the class or its nearest base class that declares one.</summary>
