@@ -227,7 +227,7 @@ public static class Scenes
         popUp.backBtn = Make("BackBtn", popUp.gameObject);
         ui.crashPopUp = popUp.gameObject;
 
-        var props = Props();
+        var extinguisher = Props();
         var smoke = Add<ParticleSystem>("Smoke").gameObject;
         Host.MakePrefab(smoke);
         var manager = Add<LevelManager>("LevelManager");
@@ -238,7 +238,7 @@ public static class Scenes
         manager.FireFighterModel_Obj = player;
         manager.mainCamera = cam;
         manager.LevelList = new GameObject[30];
-        for (int i = 0; i < 30; i++) manager.LevelList[i] = Level(i, props["ToolType_Fire_Extinguisher"], smoke);
+        for (int i = 0; i < 30; i++) manager.LevelList[i] = Level(i, extinguisher, smoke);
     }
 
     static GameObject LevelCompletePanel(GameObject canvas, GameObject fader)
@@ -267,16 +267,13 @@ public static class Scenes
     }
 
     /// <summary>The props that the levels share: tool pick-ups, a door, a star, traffic, a task
-    /// area and a hurdle.</summary>
-    static Dictionary<string, GameObject> Props()
+    /// area and a hurdle. Gives back the extinguisher pick-up, the levels' first target.</summary>
+    static GameObject Props()
     {
         var props = Make("Props");
-        var found = new Dictionary<string, GameObject>();
-        float x = 0;
-        foreach (var name in new[] { "ToolType_Axe", "ToolType_Fire_Extinguisher", "ToolType_DoorKey" })
-        {
-            found[name] = Place(Add<BoxCollider>(name, props).gameObject, new Vector3(x += 3, 0, 5), Vector3.zero);
-        }
+        Place(Add<BoxCollider>("ToolType_Axe", props).gameObject, new Vector3(3, 0, 5), Vector3.zero);
+        var extinguisher = Place(Add<BoxCollider>("ToolType_Fire_Extinguisher", props).gameObject, new Vector3(6, 0, 5), Vector3.zero);
+        Place(Add<BoxCollider>("ToolType_DoorKey", props).gameObject, new Vector3(9, 0, 5), Vector3.zero);
         var door = Add<Door>("Door", props);
         door.gameObject.AddComponent<BoxCollider>().enabled = false;
         door.tweenRotation = Tween<TweenRotation>(door.gameObject, Vector3.zero, new Vector3(0, 90, 0));
@@ -308,7 +305,7 @@ public static class Scenes
 
         Add<BoxCollider>("TargetTask", Make("TargetTaskArea", props), true, "TargetTask").transform.localPosition = new Vector3(-5, 0, 10);
         Add<BoxCollider>("Rock", props, true, "Hurdles");
-        return found;
+        return extinguisher;
     }
 
     static GameObject Level(int index, GameObject extinguisher, GameObject smoke)
