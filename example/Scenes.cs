@@ -322,6 +322,7 @@ public static class Scenes
         fire.ParentPanel = go;
         fire.isFreeAudience = true;
         fire.AudienceList = new GameObject[2];
+        var walkCentre = Place(Make("CivilianWalkCentre", go), new Vector3(0, 0, 15), Vector3.zero).transform;
         for (int i = 0; i < 2; i++)
         {
             var civilian = Make("Civilian_" + (i + 1), go, true, "Civilian");
@@ -332,7 +333,7 @@ public static class Scenes
             civilian.AddComponent<BoxCollider>();
             move.animString = new[] { "isInjured", "isRunning" };
             move.rand = i;
-            move.midPoint = fire.transform;
+            move.midPoint = walkCentre;
             fire.AudienceList[i] = civilian;
         }
         level.FinalDestinationPanel = Make("FinalDestinationPanel", go, false);

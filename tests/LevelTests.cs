@@ -132,21 +132,30 @@ public class LevelTests
     }
 
     [Fact]
-    public void FreedCiviliansWanderAndSwitchBetweenWalkAndIdle()
+    public void FreedCiviliansWanderOnTheGroundAndSwitchBetweenWalkAndIdle()
     {
         Game.Start("GamePlay");
-        var civilian = Game.Find<FireParticleSystem>().AudienceList[1].GetComponent<CivilianMove>();
-        civilian.enabled = true;
+        var fire = Game.Find<FireParticleSystem>();
+        var civilian = fire.AudienceList[1].GetComponent<CivilianMove>();
+        Spray(fire, 301);
         var start = civilian.transform.position;
         Host.Frames(5, 0.1f);
+        Assert.False(fire);
         Assert.False(civilian.Anim.GetBool("isRunning"));
         Host.Frames(20, 0.1f);
         Assert.True(civilian.Anim.GetBool("isRunning"));
         Assert.Equal(civilian.walkSpeed, civilian.Agent.speed);
-        int frames = 0;
-        for (; civilian.Anim.GetBool("isRunning") && frames < 200; frames++) Host.Frame(0.1f);
-        Assert.InRange(frames, 1, 199);
+        int walks = 0;
+        for (int frame = 0; frame < 600; frame++)
+        {
+            bool walking = civilian.Anim.GetBool("isRunning");
+            Host.Frame(0.1f);
+            if (!walking && civilian.Anim.GetBool("isRunning")) walks++;
+            Assert.Equal(0f, civilian.transform.position.y);
+        }
+        Assert.InRange(walks, 2, 600);
         Assert.NotEqual(start, civilian.transform.position);
+        Assert.True(civilian.midPoint);
         Assert.True(Vector3.Distance(civilian.midPoint.position, civilian.transform.position) <= civilian.walkRadius + 1);
     }
 

@@ -1,4 +1,4 @@
-// Stand-in for Unity's navigation (UnityEngine.AI) on a flat world where every point is
+// Stand-in for Unity's navigation (UnityEngine.AI) on flat ground (y 0) where every point is
 // walkable: paths are straight lines and an agent walks to its destination at its speed.
 namespace UnityEngine.AI
 {
@@ -18,10 +18,10 @@ namespace UnityEngine.AI
     {
         public const int AllAreas = -1;
 
-        /// <summary>Every point is on the mesh, so the nearest one is the point itself.</summary>
+        /// <summary>The mesh is the whole ground (y 0), so the nearest point is the one below or above.</summary>
         public static bool SamplePosition(Vector3 sourcePosition, out NavMeshHit hit, float maxDistance, int areaMask)
         {
-            hit = new NavMeshHit { position = sourcePosition };
+            hit = new NavMeshHit { position = new Vector3(sourcePosition.x, 0, sourcePosition.z) };
             return true;
         }
     }
