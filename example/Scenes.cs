@@ -283,13 +283,25 @@ public static class Scenes
         Add<BoxCollider>("StarTrigger", Make("Star", props), true, "Star");
 
         var path = Make("TrafficPath", props);
-        var car = Add<hoMove>("TrafficCar", props, true, "TrafficVehicle");
-        car.waypoints = new[]
-        {
-            Place(Make("Waypoint_1", path), new Vector3(-20, 0, 30), Vector3.zero).transform,
-            Place(Make("Waypoint_2", path), new Vector3(20, 0, 30), Vector3.zero).transform
-        };
-        car.transform.position = car.waypoints[0].position;
+        var corners = new[] { new Vector3(-20, 0, 30), new Vector3(20, 0, 30), new Vector3(20, 0, 50), new Vector3(-20, 0, 50) };
+        var waypoints = new Transform[corners.Length];
+        for (int i = 0; i < corners.Length; i++) waypoints[i] = Place(Make("Waypoint_" + (i + 1), path), corners[i], Vector3.zero).transform;
+        Car("TrafficCar", props, waypoints, 0);
+        Car("TrafficCar_2", props, waypoints, 3);
+
+        Add<BoxCollider>("TargetTask", Make("TargetTaskArea", props), true, "TargetTask").transform.localPosition = new Vector3(-5, 0, 10);
+        Add<BoxCollider>("Rock", props, true, "Hurdles");
+        return extinguisher;
+    }
+
+    /// <summary>A traffic car (tag TrafficVehicle, with its own collider) that goes round the path
+    /// from waypoint <paramref name="start"/>, with its traffic trigger and its paint.</summary>
+    static void Car(string name, GameObject parent, Transform[] waypoints, int start)
+    {
+        var car = Add<hoMove>(name, parent, true, "TrafficVehicle");
+        car.gameObject.AddComponent<BoxCollider>();
+        car.waypoints = waypoints;
+        car.transform.position = waypoints[start].position;
         var traffic = Add<TrafficController>("TrafficTrigger", car.gameObject);
         traffic.gameObject.AddComponent<BoxCollider>();
         traffic.ho_move = car;
@@ -302,10 +314,6 @@ public static class Scenes
             Tween<TweenRotation>(Make("Wheel_2", car.gameObject), Vector3.zero, new Vector3(0, 0, 360), true, 60)
         };
         paint.DisableTime = 5;
-
-        Add<BoxCollider>("TargetTask", Make("TargetTaskArea", props), true, "TargetTask").transform.localPosition = new Vector3(-5, 0, 10);
-        Add<BoxCollider>("Rock", props, true, "Hurdles");
-        return extinguisher;
     }
 
     static GameObject Level(int index, GameObject extinguisher, GameObject smoke)

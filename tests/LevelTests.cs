@@ -326,22 +326,25 @@ public class LevelTests
     }
 
     [Fact]
-    public void TrafficPausesWhilePlayerIsInItsTriggerAndResumesTwoSecondsAfter()
+    public void TrafficPausesWhilePlayerOrAnotherCarIsInItsTriggerAndResumesTwoSecondsAfter()
     {
         Game.Start("GamePlay");
         var car = Game.Named("TrafficCar").transform;
         var trigger = Game.Named("TrafficTrigger");
-        var before = car.position;
-        Host.Frame();
-        Assert.NotEqual(before, car.position);
-        trigger.SendMessage("OnTriggerEnter", Hero.GetComponent<Collider>());
-        before = car.position;
-        Game.Wait(1);
-        trigger.SendMessage("OnTriggerExit", Hero.GetComponent<Collider>());
-        Game.Wait(1.9f);
-        Assert.Equal(before, car.position);
-        Game.Wait(0.2f);
-        Assert.NotEqual(before, car.position);
+        foreach (var other in new[] { Hero.GetComponent<Collider>(), Game.Named("TrafficCar_2").GetComponent<Collider>() })
+        {
+            var before = car.position;
+            Host.Frame();
+            Assert.NotEqual(before, car.position);
+            trigger.SendMessage("OnTriggerEnter", other);
+            before = car.position;
+            Game.Wait(1);
+            trigger.SendMessage("OnTriggerExit", other);
+            Game.Wait(1.9f);
+            Assert.Equal(before, car.position);
+            Game.Wait(0.2f);
+            Assert.NotEqual(before, car.position);
+        }
     }
 
     [Fact]
