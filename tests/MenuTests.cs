@@ -135,21 +135,23 @@ public class MenuTests
         Assert.False(sound.audio_1.isPlaying);
         options.MusicClicked();
         Assert.True(sound.audio_1.isPlaying);
+        Assert.Contains("PlayOneShot(btn_sound_clip)", Game.Log(sound.ButtonSoundPlay));
         options.SoundClicked();
         Assert.Same(options.btnOff_Img, options.sound_Img.sprite);
-        sound.AxeSoundPlay();
-        Assert.False(sound.audio_2.isPlaying);
+        Assert.DoesNotContain("PlayOneShot", Game.Log(sound.ButtonSoundPlay));
         options.CheckBoxClicked("buttons");
         Assert.Same(options.checkboxOn, options.button_Img.sprite);
         Assert.Same(options.checkboxOff, options.tilt_Img.sprite);
         Assert.Equal("buttons", Constants_.GetVehicleControl());
     }
 
-    /// <summary>Yes kills the process, so it runs in a child process: the example started with
-    /// "quit" opens the main menu and presses Yes.</summary>
+    /// <summary>No only plays the button sound. Yes kills the process, so it runs in a child
+    /// process: the example started with "quit" opens the main menu and presses Yes.</summary>
     [Fact]
-    public void QuitYesEndsTheGame()
+    public void QuitNoPlaysTheButtonSoundAndYesEndsTheGame()
     {
+        Game.Start("MainMenu");
+        Assert.Contains("PlayOneShot(btn_sound_clip)", Game.Log(Game.Find<QuitUIController>().NoPressed));
         var start = new System.Diagnostics.ProcessStartInfo("dotnet", "Example.dll quit")
         {
             WorkingDirectory = System.AppContext.BaseDirectory,

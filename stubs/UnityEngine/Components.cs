@@ -24,7 +24,8 @@ namespace UnityEngine
 
         public void Stop() => isPlaying = false;
 
-        public void PlayOneShot(AudioClip clip, float volumeScale) { }
+        /// <summary>No sound is heard here, so each one-shot goes to the game's log by its clip's name.</summary>
+        public void PlayOneShot(AudioClip clip, float volumeScale) => Debug.Log("AudioSource.PlayOneShot(" + (clip ? clip.name : "null") + ")");
     }
 
     public class Animator : Behaviour
