@@ -261,7 +261,7 @@ public static class Scenes
         bonus.ref_congratsPanel = Make("CongratsPanel", bonus.gameObject, false);
         bonus.ref_bonusMsg = Label("BonusMsg", bonus.ref_congratsPanel);
         bonus.ref_inventory = Add<Image>("Reward", bonus.ref_congratsPanel);
-        bonus.ref_inventorySprites = Assets<Sprite>("Reward_", 4);
+        bonus.ref_inventorySprites = Assets<Sprite>("Reward_", 3);
         Blank(bonus);
         return done.gameObject;
     }

@@ -91,9 +91,9 @@ public class GameStatePanel : MonoBehaviour
     public void showRewardPOP()
     {
 
-        // The upper bound is exclusive, so luckyNo runs from 1 to Length-1. With 4 sprites it can
-        // be 1, 2 or 3, and the last sprite is never chosen.
-        luckyNo = UnityEngine.Random.Range(1, ref_inventorySprites.Length);
+        // The upper bound is exclusive, so luckyNo runs from 1 to Length and every sprite can be
+        // chosen.
+        luckyNo = UnityEngine.Random.Range(1, ref_inventorySprites.Length + 1);
         Debug.Log("HELLO " + luckyNo);
         ref_inventory.GetComponent<Image>().sprite = ref_inventorySprites[luckyNo - 1];
         if (luckyNo == 1)

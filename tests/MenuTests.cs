@@ -271,6 +271,8 @@ public class MenuTests
         int gold = Constants_.GetTotalCash();
         Assert.Contains(gold, new[] { 100, 150, 200 });
         Assert.Equal("You have been awarded with " + gold + " Gold", bonus.ref_bonusMsg.text);
+        var drawn = Enumerable.Range(0, 60).Select(_ => { bonus.showRewardPOP(); return bonus.ref_inventory.sprite; });
+        Assert.Equal(bonus.ref_inventorySprites.Length, drawn.Distinct().Count());
         bonus.disableCongratsPanel();
         Assert.Equal("On Level: 6", bonus.ref_BonusText.text);
         Assert.False(bonus.ref_Bonus_btn.interactable);
