@@ -32,13 +32,15 @@ public class PlayerController : MonoBehaviour
     // Update is called once per frame
     void Update ()
     {
-        if (target != null)
+        if (target != null && target.activeInHierarchy)
         {            
-            // Once the task target is gone, the arrow points to the next TargetTask or, when none
-            // is left, to FinalDestination.
+            // Once the task target is hidden or gone, the arrow points to the next TargetTask or,
+            // when none is left, to FinalDestination.
             arrowPointer.transform.LookAt(target.transform);            
         }else
         {
+            // A hidden task sends no exit callback, so the next task is let through here.
+            isTriggerOnce = true;
             target = GameObject.FindGameObjectWithTag("TargetTask");
             if (target == null)
             {
@@ -84,7 +86,7 @@ public class PlayerController : MonoBehaviour
         {
             timer += Time.deltaTime;
             // The player must stay inside for more than 2 seconds. This hides the task's parent
-            // object and fires once until the player exits.
+            // object and fires once until the player exits or the next task is targeted.
             if (timer > 2.0f && isTriggerOnce)
             {
                 isTriggerOnce = false;

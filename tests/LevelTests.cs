@@ -306,23 +306,31 @@ public class LevelTests
     }
 
     [Fact]
-    public void StayingTwoSecondsOnATargetTaskHidesIt()
+    public void StayingTwoSecondsOnATargetTaskHidesItAndTheArrowTurnsToTheNext()
     {
         Game.Start("GamePlay");
         var arrow = Game.Find<PlayerController>().arrowPointer;
-        for (int i = 0; i < 110; i++)
+        var first = Game.Named("TargetTask").GetComponent<Collider>();
+        var next = Object.Instantiate(Game.Named("TargetTaskArea"));
+        next.transform.position = new Vector3(5, 0, 10);
+        var task = next.transform.GetChild(0);
+        void Stay(Collider area, int frames)
         {
-            Touch("OnTriggerStay", "TargetTask");
-            Host.Frame();
+            for (int i = 0; i < frames; i++)
+            {
+                Hero.gameObject.SendMessage("OnTriggerStay", area);
+                Host.Frame();
+            }
         }
+        Stay(first, 110);
         Assert.True(Game.Named("TargetTaskArea").activeSelf);
-        for (int i = 0; i < 15; i++)
-        {
-            Touch("OnTriggerStay", "TargetTask");
-            Host.Frame();
-        }
+        Stay(first, 15);
         Assert.False(Game.Named("TargetTaskArea").activeSelf);
         Assert.False(arrow.activeSelf);
+        Host.Frame();
+        Game.Near((task.position - arrow.transform.position).normalized, arrow.transform.rotation * Vector3.forward);
+        Stay(task.GetComponent<Collider>(), 125);
+        Assert.False(next.activeSelf);
     }
 
     [Fact]
