@@ -42,7 +42,7 @@ public class VehicleSelection : MonoBehaviour
     /// vehicle and colour shown.
     /// </summary>
     int[] vehiclePriceList = { 5000, 6000, 7000, 8000, 10000 };
-    int[] colorPriceList = { 1000, 1500, 2000, 2500, 3000};
+    int[] colorPriceList = { 1000, 1500, 2000, 2500, 3000, 3500};
 
     public GameObject[] StatsList;
 

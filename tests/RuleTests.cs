@@ -140,6 +140,12 @@ public class RuleTests
         Assert.True(shop.ColorList[1].GetComponent<Button>().interactable);
         Assert.False(shop.ColorBtnList[1].activeSelf);
         Assert.True(shop.ColorBtnList[0].activeSelf);
+        PlayerPrefs.SetInt("TotalCash", 3500);
+        shop.ColorBuyBtnClicked(5);
+        Assert.True(popUp.gameObject.activeSelf);
+        popUp.YesBtnClicked();
+        Assert.Equal(0, Constants_.GetTotalCash());
+        Assert.True(shop.ColorList[5].GetComponent<Button>().interactable);
     }
 
     [Fact]
