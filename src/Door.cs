@@ -1,16 +1,19 @@
 using UnityEngine;
 
 /// <summary>
-/// Swings a door open for players and civilians entering its trigger and closes it when they leave.
+/// Swings a door open for players and civilians entering its trigger and closes it when the last
+/// of them leaves.
 /// </summary>
 public class Door : MonoBehaviour
 {
     public TweenRotation tweenRotation;
+    int occupants;
 
     void OnTriggerEnter(Collider coll)
     {
         if (coll.gameObject.tag.Equals("Player") || coll.gameObject.tag.Equals("Civilian"))
         {
+            occupants++;
             tweenRotation.enabled = true;
             tweenRotation.PlayForward();
             // Only the firefighter plays the door sound; civilians open the door silently.
@@ -31,8 +34,13 @@ public class Door : MonoBehaviour
 
         if (coll.gameObject.tag.Equals("Player") || coll.gameObject.tag.Equals("Civilian"))
         {
-            tweenRotation.enabled = true;
-            tweenRotation.PlayReverse();
+            // Closes only once nobody is left in the doorway.
+            occupants--;
+            if (occupants == 0)
+            {
+                tweenRotation.enabled = true;
+                tweenRotation.PlayReverse();
+            }
 
             print("Player Exit To the Door :: " + coll.gameObject.name);
         }

@@ -86,7 +86,7 @@ public class UIManager : MonoBehaviour {
         RingCrossingCounter = 0;
         if (AdsManager.Instance)
         {
-            AdsManager.Instance.SetEvent("GameFailMission" + UIController.SelectedMissionMode + "Level" + UIController.SelectedLevel);
+            AdsManager.Instance.SetEvent("GameStartMission" + UIController.SelectedMissionMode + "Level" + UIController.SelectedLevel);
         }
         // Restores normal time, since GameOver and GamePause leave it at 0.
         Time.timeScale = 1f;
