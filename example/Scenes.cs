@@ -126,9 +126,9 @@ public static class Scenes
         {
             new Color(1, 0, 0), new Color(0, 0, 1), new Color(0, 1, 0), new Color(1, 1, 0), new Color(0, 0, 0), new Color(1, 1, 1)
         };
-        shop.ColorBtnList = new GameObject[6];
-        shop.ColorList = new GameObject[6];
-        for (int i = 0; i < 6; i++)
+        shop.ColorBtnList = new GameObject[shop.vehicleColorList.Length];
+        shop.ColorList = new GameObject[shop.vehicleColorList.Length];
+        for (int i = 0; i < shop.ColorList.Length; i++)
         {
             shop.ColorList[i] = Make("Color_" + i, shop.carsPanel);
             shop.ColorList[i].AddComponent<Button>();
