@@ -69,8 +69,9 @@ public class CivilianMove : MonoBehaviour
     {
         path = new NavMeshPath();
         NavMeshHit hit;
-        // Retries once per frame until a complete path is found; if the sample never hits the mesh
-        // this loops for ever.
+        // Retries once per frame until a complete path is found to a point over a metre away, since
+        // Update only starts another move once the civilian is walking; if the sample never hits
+        // the mesh this loops for ever.
         do
         {
             Vector3 randomDirection = Random.insideUnitSphere * walkRadius;
@@ -82,7 +83,7 @@ public class CivilianMove : MonoBehaviour
 
             yield return null;
         }
-        while (path.status != NavMeshPathStatus.PathComplete);
+        while (path.status != NavMeshPathStatus.PathComplete || Vector3.Distance(hit.position, transform.position) <= 1f);
         currTarget = hit.position;
 
 
