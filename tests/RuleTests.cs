@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The rules that the jobs rest on, and the harmless mistakes that their code checks for.</summary>
+/// <summary>The rules the game rests on, and the harmless mistakes that its code checks for.</summary>
 public class RuleTests
 {
     [Fact]

@@ -2,8 +2,9 @@ using EngineHost;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The mends of src/ (the mission-mode tween is in MenuTests).</summary>
-public class FixTests
+/// <summary>What a level run keeps: a death through Replay, the tool picked up, the arrow's first
+/// target and the stars saved.</summary>
+public class RunTests
 {
     [Fact]
     public void ADeathIsStillCountedAfterReplay()
