@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using System.Collections;
 /// <summary>
 /// Level select screen for the current mission mode: unlock state and stars are kept in
 /// PlayerPrefs, keyed by mission mode and level number, and the grid holds 10 levels.
@@ -53,8 +52,7 @@ public class LevelSelection : MonoBehaviour
 
     public static int GetTotalUnlockLevels()
     {
-        int val = PlayerPrefs.GetInt("MissionMode_" + UIController.SelectedMissionMode);
-        return val;
+        return PlayerPrefs.GetInt("MissionMode_" + UIController.SelectedMissionMode);
     }
     /// <summary>
     /// Unlocks the next level only when the player finished the highest unlocked level; replaying
@@ -67,18 +65,14 @@ public class LevelSelection : MonoBehaviour
         {
             if (UIController.SelectedLevel == GetTotalUnlockLevels())
             {
-                int val = 0;
-                val = GetTotalUnlockLevels();
-                val = val + 1;
-                PlayerPrefs.SetInt("MissionMode_" + UIController.SelectedMissionMode, val);
+                PlayerPrefs.SetInt("MissionMode_" + UIController.SelectedMissionMode, GetTotalUnlockLevels() + 1);
             }
         }
     }
 
     public static int GetTotalStarsInEachLevel(int levelno)
     {
-        int val = PlayerPrefs.GetInt("MissionModeStars_" + UIController.SelectedMissionMode + "_" + levelno, 0);
-        return val;
+        return PlayerPrefs.GetInt("MissionModeStars_" + UIController.SelectedMissionMode + "_" + levelno, 0);
     }
 
     /// <summary>
@@ -89,8 +83,7 @@ public class LevelSelection : MonoBehaviour
     {
         if (UIController.LevelStar > GetTotalStarsInEachLevel(UIController.SelectedLevel))
         {
-            int val = 0;
-            val = newVal;
+            int val = newVal;
             if(val > 3)
             {
                 val = 3;
@@ -154,8 +147,7 @@ public class LevelSelection : MonoBehaviour
             }
 
             // Star keys use 1-based level numbers, while the arrays are 0-based.
-            chkStar = i + 1;
-            chkStar = LevelSelection.GetTotalStarsInEachLevel(chkStar);
+            chkStar = GetTotalStarsInEachLevel(i + 1);
 
             // A stored star count above 3 would overrun totalStar; SetTotalStarsInEachLevel never
             // writes more than 3.
