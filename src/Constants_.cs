@@ -32,10 +32,9 @@ public static class Constants_
 		PlayerPrefs.SetInt("sound", val);
 	}
 
-    public static int GetTotalCash()//this funciton is used to save total ingame cash 
+    public static int GetTotalCash()//this function returns the total in-game cash
     {
-        int totalCash = PlayerPrefs.GetInt("TotalCash", 0);
-        return totalCash;
+        return PlayerPrefs.GetInt("TotalCash", 0);
     }
 
     /// <summary>
@@ -44,25 +43,21 @@ public static class Constants_
     /// </summary>
     public static void SetTotalCash(int newVal)
     {
-        int totalCash = GetTotalCash();
-        int newCash = totalCash + newVal;
-        PlayerPrefs.SetInt("TotalCash", newCash);
+        PlayerPrefs.SetInt("TotalCash", GetTotalCash() + newVal);
     }
 
     public static void ConsumeTotalCash(int consumeCash)
     {
-        int totalCash = GetTotalCash();
-        int newCash = totalCash - consumeCash;
+        int newCash = GetTotalCash() - consumeCash;
         // Clamped at zero, so spending 80 from 50 stores 0 and gives no error.
         newCash = (newCash < 0) ? 0 : newCash;
         PlayerPrefs.SetInt("TotalCash", newCash);
     }
 
 
-    public static int GetTotalScore()//this funciton is used to save total score 
+    public static int GetTotalScore()//this function returns the total score
     {
-        int totalCash = PlayerPrefs.GetInt("TotalScore", 0);
-        return totalCash;
+        return PlayerPrefs.GetInt("TotalScore", 0);
     }
 
     /// <summary>
@@ -70,15 +65,12 @@ public static class Constants_
     /// </summary>
     public static void SetTotalScore(int newVal)
     {
-        int totalCash = GetTotalScore();
-        int newCash = totalCash + newVal;
-        PlayerPrefs.SetInt("TotalScore", newCash);
+        PlayerPrefs.SetInt("TotalScore", GetTotalScore() + newVal);
     }
 
     public static string GetVehicleControl()//this will be support fun to apply control
     {
-        string val = PlayerPrefs.GetString("VehicleControl", "tilt");
-        return val;
+        return PlayerPrefs.GetString("VehicleControl", "tilt");
     }
 
     public static void SetVehicleControl(string newVal)
