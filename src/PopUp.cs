@@ -14,9 +14,9 @@ public class PopUp : MonoBehaviour
 
     public void InitPopUp(string title, string msg, string btnText, string backBtnAction)
     {
-        title_txt.text = title.ToString();
-        msg_txt.text = msg.ToString();
-        btn_txt.text = btnText.ToString();
+        title_txt.text = title;
+        msg_txt.text = msg;
+        btn_txt.text = btnText;
     }
 
     public void BackBtn()

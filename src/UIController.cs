@@ -199,12 +199,12 @@ public class UIController : MonoBehaviour
     }
 
 
-    void PopUpShow(GameObject freeCash)
+    void PopUpShow(GameObject popUp)
     {
-        PopUpObj = Instantiate(freeCash) as GameObject;
+        PopUpObj = Instantiate(popUp);
         // Passing false keeps the prefab's local layout instead of keeping its world position
         // under the canvas.
-        PopUpObj.gameObject.transform.SetParent(gameObject.transform, false);
+        PopUpObj.transform.SetParent(gameObject.transform, false);
     }
 
    
