@@ -34,13 +34,13 @@ public class FireFighterCharacter : MonoBehaviour
         ui_manager = FindObjectOfType<UIManager>();
         levelManager = FindObjectOfType<LevelManager>();
         // Hides every tool model so the player starts empty handed.
-        FireManTypeModelsEnable();
+        FireManTypeModelsDisable();
         soundController = FindObjectOfType<SoundController>();
 
 
     }
 
-    void FireManTypeModelsEnable()
+    void FireManTypeModelsDisable()
     {
         for(int i=0;i<modelObjectsList.Length; i++)
         {

@@ -50,24 +50,24 @@ public class LevelManager : MonoBehaviour
 
     void ChangeSkyBox()
     {
-        int level = UIController.SelectedMissionMode;
+        int missionMode = UIController.SelectedMissionMode;
 
-        switch (level)
+        switch (missionMode)
         {
             case 1:
                 // Mission modes 1 to 3 map to sky and light index 0 to 2; other modes keep the
                 // scene defaults.
-                mainCamSkybox.material = skyList[level - 1];
-                directionalLight.color = lightColorList[level - 1];
+                mainCamSkybox.material = skyList[missionMode - 1];
+                directionalLight.color = lightColorList[missionMode - 1];
                 break;
 
             case 2:
-                mainCamSkybox.material = skyList[level - 1];
-                directionalLight.color = lightColorList[level - 1];
+                mainCamSkybox.material = skyList[missionMode - 1];
+                directionalLight.color = lightColorList[missionMode - 1];
                 break;
             case 3:
-                mainCamSkybox.material = skyList[level - 1];
-                directionalLight.color = lightColorList[level - 1];
+                mainCamSkybox.material = skyList[missionMode - 1];
+                directionalLight.color = lightColorList[missionMode - 1];
                 break;
         }
 
