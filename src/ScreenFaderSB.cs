@@ -39,7 +39,8 @@ public class ScreenFaderSB : MonoBehaviour
         // Each frame adds a fixed 0.01 plus the time-based step, so at 60 fps the fade takes about
         // 37 frames.
         FaderImage.color = new Color(FaderImage.color.r, FaderImage.color.g, FaderImage.color.b, FaderImage.color.a + 0.01f + speed * Time.deltaTime);
-        // Color clamps alpha to 0..1, so the flag clears once it reaches full opacity.
+        // Color does not clamp alpha, so the last step can pass 1; the flag clears once it reaches
+        // full opacity.
         if (FaderImage.color.a >= 1)
         {
             IsFadeIn = false;
