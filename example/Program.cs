@@ -1,5 +1,5 @@
-// The start: registers the three scenes, loads Splash and plays one session through the game's
-// own objects, printing a line at each step. The game's own log goes to standard error.
+// Plays one session: registers the three scenes, loads Splash and goes through the game's own
+// objects, printing a line at each step. The game's own log goes to standard error.
 using System;
 using System.Linq;
 using EngineHost;
