@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's player loop and scene manager. Used only by example/ and the
-// tests: it registers scenes by name in build order, loads them, and runs frames that
-// call the scripts' lifecycle and message methods by name, as the engine does.
+// tests: it registers scenes by name in build order, loads them, and runs frames that call the
+// scripts' lifecycle and message methods by name, as the engine does.
 using System;
 using System.Collections;
 using System.Collections.Generic;
